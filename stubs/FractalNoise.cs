@@ -2,6 +2,7 @@
 // its own, written from its caller.
 using System;
 using System.Linq;
+using UnityEngine;
 
 public class FractalNoise
 {
@@ -60,9 +61,9 @@ public class FractalNoise
 		int cellX = (int)Math.Floor(x), cellY = (int)Math.Floor(y);
 		float dx = x - cellX, dy = y - cellY;
 		float u = Fade(dx), v = Fade(dy);
-		float bottom = Lerp(Slope(cellX, cellY, dx, dy), Slope(cellX + 1, cellY, dx - 1, dy), u);
-		float top = Lerp(Slope(cellX, cellY + 1, dx, dy - 1), Slope(cellX + 1, cellY + 1, dx - 1, dy - 1), u);
-		return Lerp(bottom, top, v);
+		float bottom = Mathf.Lerp(Slope(cellX, cellY, dx, dy), Slope(cellX + 1, cellY, dx - 1, dy), u);
+		float top = Mathf.Lerp(Slope(cellX, cellY + 1, dx, dy - 1), Slope(cellX + 1, cellY + 1, dx - 1, dy - 1), u);
+		return Mathf.Lerp(bottom, top, v);
 	}
 
 	static float Slope(int cellX, int cellY, float dx, float dy)
@@ -74,10 +75,5 @@ public class FractalNoise
 	static float Fade(float t)
 	{
 		return t * t * t * (t * (t * 6 - 15) + 10);
-	}
-
-	static float Lerp(float a, float b, float t)
-	{
-		return a + (b - a) * t;
 	}
 }
