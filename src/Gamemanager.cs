@@ -296,7 +296,7 @@ public class Gamemanager : MonoBehaviour
 	void Update () 
 	{
 		
-		if(PlayerPrefs.GetInt("GameMode",0) == 2)
+		if(PlayerPrefs.GetInt("GameMode",0) == 2 && collisionlvlcomplete.levelcompltebool == false)
 		{
 			// Counts scaled time, so the countdown almost stops while paused or failed.
 			timermain-= Time.deltaTime;

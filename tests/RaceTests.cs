@@ -66,8 +66,9 @@ public class RaceTests
 		Assert.Single(Regex.Matches(Play.Printed, "video ad"));
 
 		Play.Race(2, 1);
-		Play.Run("enter Finish", "wait 4.1");
+		Play.Run("wait 1", "enter Finish", "wait 30");
 		Assert.Equal(1, PlayerPrefs.GetInt("Unlocked2"));
+		Assert.Equal("00:13", Play.Text("Timer"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Unlocked1"));
 	}
 
