@@ -46,7 +46,7 @@ public static bool  inair = false;
 			Racebutton.GetComponent<RCC_UIController> ().pressing = true;
 
 			print ("high speed trigger get working");
-			// Runs by name, so renaming nitrosfalsemethod breaks the reset without any compile
+			// Runs by name, so renaming nosfalsemethod breaks the reset without any compile
 			// error.
 			Invoke ("nosfalsemethod",4f);
 			Gamemanager.Instance.nitroboostimg.SetActive (true);
