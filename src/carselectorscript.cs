@@ -6,9 +6,9 @@ using UnityEngine.UI;
 /// </summary>
 public class carselectorscript : MonoBehaviour {
 	public Text score;
-	float temp;
+	float highScores;
 	void Start () {
-		temp = PlayerPrefs.GetFloat ("highscores", 0);
+		highScores = PlayerPrefs.GetFloat ("highscores", 0);
 		// Tries a purchase on open as well, but carindex is 0 in the showroom Start, so that call
 		// changes nothing.
 		onopencars ();
@@ -22,12 +22,12 @@ public class carselectorscript : MonoBehaviour {
 
 		case 1:
 
-			temp = PlayerPrefs.GetFloat ("highscores", 0);
-			if (temp > 4500)
+			highScores = PlayerPrefs.GetFloat ("highscores", 0);
+			if (highScores > 4500)
 			{
 				// Example: 5000 points buys car 1 and leaves 500 stored.
-				temp = temp - 4500;
-				PlayerPrefs.SetFloat ("highscores", temp);
+				highScores = highScores - 4500;
+				PlayerPrefs.SetFloat ("highscores", highScores);
 				PlayerPrefs.SetInt ("car" + carshowroom.carindex + "purchased", 1);
 				carshowroom.Instance.Playbtn.SetActive (true);
 				carshowroom.Instance.buybtn.SetActive (false);
@@ -38,11 +38,11 @@ public class carselectorscript : MonoBehaviour {
 
 		case 2:
 
-			temp = PlayerPrefs.GetFloat ("highscores", 0);
-			if (temp > 6500)
+			highScores = PlayerPrefs.GetFloat ("highscores", 0);
+			if (highScores > 6500)
 			{
-				temp = temp - 6500;
-				PlayerPrefs.SetFloat ("highscores", temp);
+				highScores = highScores - 6500;
+				PlayerPrefs.SetFloat ("highscores", highScores);
 				PlayerPrefs.SetInt ("car" + carshowroom.carindex + "purchased", 1);
 				carshowroom.Instance.Playbtn.SetActive (true);
 				carshowroom.Instance.buybtn.SetActive (false);
@@ -54,11 +54,11 @@ public class carselectorscript : MonoBehaviour {
 
 		case 3:
 
-			temp = PlayerPrefs.GetFloat ("highscores", 0);
-			if (temp > 8500)
+			highScores = PlayerPrefs.GetFloat ("highscores", 0);
+			if (highScores > 8500)
 			{
-				temp = temp - 8500;
-				PlayerPrefs.SetFloat ("highscores", temp);
+				highScores = highScores - 8500;
+				PlayerPrefs.SetFloat ("highscores", highScores);
 				PlayerPrefs.SetInt ("car" + carshowroom.carindex + "purchased", 1);
 				carshowroom.Instance.Playbtn.SetActive (true);
 				carshowroom.Instance.buybtn.SetActive (false);
@@ -72,7 +72,7 @@ public class carselectorscript : MonoBehaviour {
 	}
 
 	void Update () {
-		// Shows temp, which drops after a purchase, while the showroom label keeps its own copy.
-		score.text = temp.ToString ("f0");
+		// Shows highScores, which drops after a purchase, while the showroom label keeps its own copy.
+		score.text = highScores.ToString ("f0");
 	}
 }

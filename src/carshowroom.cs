@@ -22,7 +22,7 @@ public class carshowroom : MonoBehaviour {
 	/// Read once in Start, so the displayed score stays unchanged after buying until the scene
 	/// reloads.
 	/// </summary>
-	float temp;
+	float highScores;
 	public static carshowroom Instance
 	{
 		get{ return instance; }
@@ -36,7 +36,7 @@ public class carshowroom : MonoBehaviour {
 	{
 		
 		carindex = 0;
-		temp = PlayerPrefs.GetFloat ("highscores", 0);
+		highScores = PlayerPrefs.GetFloat ("highscores", 0);
 		lockbtn.SetActive (false);
 		buybtn.SetActive (false);
 		Carinfo ();
@@ -159,6 +159,6 @@ public class carshowroom : MonoBehaviour {
 	}
 
 	void Update () {
-		score.text = temp.ToString ("f0");
+		score.text = highScores.ToString ("f0");
 	}
 }
