@@ -155,27 +155,27 @@ public class Gamemanager : MonoBehaviour
 	public string GetTimeString(int timeTkn)
 	{
 		int timemin = timeTkn / 60;
-		int timesx = timeTkn % 60;
+		int timesec = timeTkn % 60;
 		
 		
-		if( timesx < 10 && timemin < 10)
+		if( timesec < 10 && timemin < 10)
 		{
-			timeString = "0" + timemin.ToString() + ":0" + timesx.ToString();
+			timeString = "0" + timemin.ToString() + ":0" + timesec.ToString();
 		}
 		
-		else if( timesx > 9 && timemin < 10)
+		else if( timesec > 9 && timemin < 10)
 		{
-			timeString = "0" + timemin.ToString() + ":" + timesx.ToString();
+			timeString = "0" + timemin.ToString() + ":" + timesec.ToString();
 		}
 		
-		else if( timesx < 10 && timemin > 9)
+		else if( timesec < 10 && timemin > 9)
 		{
-			timeString = timemin.ToString() + ":0" + timesx.ToString();
+			timeString = timemin.ToString() + ":0" + timesec.ToString();
 		}
 		
 		else
 		{
-			timeString = timemin.ToString() + ":" + timesx.ToString();
+			timeString = timemin.ToString() + ":" + timesec.ToString();
 		}
 		
 		
